@@ -94,7 +94,7 @@ namespace SDIMDIwizardinstaller
 			string[] szFiles = Directory.GetFiles(szSrcDir);
 			foreach (string szFile in szFiles)
 			{
-				File.Copy(szFile, szDestDir + szFile.Substring(szFile.LastIndexOf('\\')), true);	
+				File.Copy(szFile, szDestDir + @"\" + Path.GetFileName(szFile), true);	
 			}
 
 			string[] szDirs = Directory.GetDirectories(szSrcDir + @"\");
