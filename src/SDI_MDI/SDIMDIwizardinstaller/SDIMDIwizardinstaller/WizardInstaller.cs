@@ -100,9 +100,8 @@ namespace SDIMDIwizardinstaller
 			string[] szDirs = Directory.GetDirectories(szSrcDir + @"\");
 			foreach (string szDir in szDirs)
 			{
-				string szTempSrcDir = szDir;
 				string szTempDestDir = szDestDir + szDir.Substring(szDir.LastIndexOf('\\'));
-				RecurseCopyFiles(szTempSrcDir, szTempDestDir);
+				RecurseCopyFiles(szDir, szTempDestDir);
 			}
 		}
 	}
